@@ -1,0 +1,21 @@
+using System.Linq;
+using BusinessLogic.Generic;
+using AccessLayer;
+
+namespace BusinessLogic.Entity
+{
+    public class Country : IMasterData
+    {
+        public object GetAll()
+        {
+            DataTableEntities mivefen = new DataTableEntities();
+            var query = from coun in mivefen.countries
+                        select new { value = coun.countryId, text = coun.country1 };
+            // Executes the query here; callers get anonymous items exposing only value and text.
+            return query.ToList();
+
+        }
+
+       
+    }
+}

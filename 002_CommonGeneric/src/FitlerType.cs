@@ -1,0 +1,17 @@
+namespace Common.Generic
+{
+    /// <summary>
+    /// The names are kept as they stand. The filterType strings should match these member names.
+    /// </summary>
+    public enum FitlerType
+    {
+        DropdownList = 0,
+        AlphaNumericTextBox,
+        NumericTextBox,
+        DatePicker,
+        NumericCompositeFitler,
+        Blank
+    }
+
+   
+}
