@@ -2,7 +2,7 @@ using Common.Generic;
 using LinqKit;
 using System;
 using System.Collections.Generic;
-using System.Data.Objects.SqlClient;
+using System.Data.Entity.SqlServer;
 using System.Linq;
 using Common.Entity.Customer;
 using AccessLayer;
@@ -27,9 +27,11 @@ namespace BusinessLogic.Entity
                                 id =  cus.customerID,
                                 idStr = SqlFunctions.StringConvert((double?)cus.customerID, 20, 0).Trim(),
                                 company = cus.company,
+                                accountNo = cus.accountNo,
                                 contactPerson = cus.contactPerson,
                                 phone = cus.phone,
-                                fax = cus.phone,                                    
+                                fax = cus.fax,
+                                email = cus.email,
                                 city = cus.city,
                                 region = cus.region,
                                 country = count.country1,
@@ -197,24 +199,24 @@ namespace BusinessLogic.Entity
         /// given value</returns>
         public List<ColumnFilterManifest> GetColumnFilterManifest()
         {
-            AddColumnControl("ID", null, FitlerType.NUMERIC.ToString(), 4, 0);
-            AddColumnControl("Company", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("accountNo", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("Contact Person", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("Phone", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("Fax", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("Email", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("City", null, FitlerType.TEXT.ToString(), 20, 0);
-            AddColumnControl("Region", null, FitlerType.TEXT.ToString(), 15, 0);
+            AddColumnControl("ID", null, FitlerType.NumericTextBox.ToString(), 4, 0);
+            AddColumnControl("Company", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("accountNo", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("Contact Person", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("Phone", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("Fax", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("Email", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("City", null, FitlerType.AlphaNumericTextBox.ToString(), 20, 0);
+            AddColumnControl("Region", null, FitlerType.AlphaNumericTextBox.ToString(), 15, 0);
             // The country choices are loaded from the master data on every call, so the select
             // control shows the current country rows.
             Generic.IMasterData countryMasterData = new Country();
             // The select control receives the whole country list as its filter data, and its value
             // is the id that the "country" search case parses.
-            AddColumnControl("Country", countryMasterData.GetAll(), FitlerType.SELECT.ToString(), 100, 0);
-            // NUMCOMPARATOR is the only type that is given a second element width, which makes
+            AddColumnControl("Country", countryMasterData.GetAll(), FitlerType.DropdownList.ToString(), 100, 0);
+            // NumericCompositeFitler is the only type that is given a second element width, which makes
             // room for a second control beside the value.
-            AddColumnControl("Balance", null, FitlerType.NUMCOMPARATOR.ToString(), 40, 4);
+            AddColumnControl("Balance", null, FitlerType.NumericCompositeFitler.ToString(), 40, 4);
             return manifestList;
         }
 
