@@ -8,6 +8,7 @@ using System.Web.Mvc;
 using System.Web.Routing;
 using System.Web.Script.Serialization;
 using Common.Entity.Customer;
+using Common.Generic;
 using DataTable.Controllers;
 using Xunit;
 
@@ -36,6 +37,14 @@ namespace Tests
                                               int start = 0, int length = 50, string filterData = null, string filterText = "",
                                               Action<object> result = null)
         {
+            object data = Controller(search, orderData, orderDir, start, length, filterData, filterText).GetPage().Data;
+            result?.Invoke(data);
+            return (CustomerGrid[])data.GetType().GetProperty("data").GetValue(data);
+        }
+
+        private static CustomerController Controller(string search, string orderData, string orderDir,
+                                                     int start, int length, string filterData, string filterText)
+        {
             var context = new Context();
             NameValueCollection values = context.request.Values;
             values["draw"] = "7";
@@ -54,9 +63,7 @@ namespace Tests
             }
             var controller = new CustomerController();
             controller.ControllerContext = new ControllerContext(context, new RouteData(), controller);
-            object data = controller.GetPage().Data;
-            result?.Invoke(data);
-            return (CustomerGrid[])data.GetType().GetProperty("data").GetValue(data);
+            return controller;
         }
 
         private static int[] Ids(CustomerGrid[] rows)
@@ -90,6 +97,14 @@ namespace Tests
             Assert.Equal(new[] { 1, 2, 3 }, Ids(GetPage(orderData: "company", length: 3)));
             Assert.Equal(new[] { 29, 28, 27 }, Ids(GetPage(orderData: "company", orderDir: "desc", length: 3)));
             Assert.Equal(new[] { 25, 15, 4 }, Ids(GetPage(orderData: "balance", orderDir: "desc", length: 3)));
+        }
+
+        [Fact]
+        public void EachColumnKeepsItsOwnIndexAndOnlyTheSortedOneADirection()
+        {
+            var columns = ((IBaseController)Controller("", "phone", "desc", 0, 50, null, "")).GenerateGridParameterCollector().columnCollector;
+            Assert.Equal(Enumerable.Range(0, dataNames.Length), columns.Select(column => column.columnIndex));
+            Assert.Equal(new[] { "phone" }, columns.Where(column => column.orderDirection == "desc").Select(column => column.dataName));
         }
 
         [Fact]

@@ -8,11 +8,13 @@ namespace BusinessLogic.Entity
     {
         public object GetAll()
         {
-            DataTableEntities mivefen = new DataTableEntities();
-            var query = from coun in mivefen.countries
-                        select new { value = coun.countryId, text = coun.country1 };
-            // Executes the query here; callers get anonymous items exposing only value and text.
-            return query.ToList();
+            using (DataTableEntities mivefen = new DataTableEntities())
+            {
+                var query = from coun in mivefen.countries
+                            select new { value = coun.countryId, text = coun.country1 };
+                // Executes the query here, before the context is disposed; callers get anonymous items exposing only value and text.
+                return query.ToList();
+            }
 
         }
 

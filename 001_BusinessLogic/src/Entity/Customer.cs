@@ -182,8 +182,10 @@ namespace BusinessLogic.Entity
                 }
             }
 
-            // The result is built from the records query, keyed by id.
-            return ForgeGridData<double>(iBaseController, parameterCollector, x => x.id);
+            // The result is built from the records query, keyed by id; the query has run once it returns.
+            CustomerGrid[] result = ForgeGridData<double>(iBaseController, parameterCollector, x => x.id);
+            db.Dispose();
+            return result;
         }
 
         /// <summary>

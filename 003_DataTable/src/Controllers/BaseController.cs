@@ -40,7 +40,7 @@ namespace DataTable.Controllers
 
                 gridParameterCollector.columnCollector.Add(new ColumnParameterCollector()
                 {
-                    columnIndex = Convert.ToInt32(Request["order[" + i + "][column]"]),
+                    columnIndex = i,
                     orderDirection = dir,
                     dataName = Request["columns[" + i + "][data]"],
                     columnName = Request["columns[" + i + "][name]"],
