@@ -8,9 +8,9 @@ namespace BusinessLogic.Entity
     {
         public object GetAll()
         {
-            using (DataTableEntities mivefen = new DataTableEntities())
+            using (DataTableEntities db = new DataTableEntities())
             {
-                var query = from coun in mivefen.countries
+                var query = from coun in db.countries
                             select new { value = coun.countryId, text = coun.country1 };
                 // Executes the query here, before the context is disposed; callers get anonymous items exposing only value and text.
                 return query.ToList();

@@ -16,8 +16,8 @@ namespace DataTable.Controllers
         {
             
 
-            var test = new Customer();
-            ViewData["columnFilterManifest"] = new JavaScriptSerializer().Serialize(test.GetColumnFilterManifest());
+            var customer = new Customer();
+            ViewData["columnFilterManifest"] = new JavaScriptSerializer().Serialize(customer.GetColumnFilterManifest());
 
     
             return View("list");
