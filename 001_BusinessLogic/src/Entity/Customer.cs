@@ -21,8 +21,8 @@ namespace BusinessLogic.Entity
             // This is an inner join, so customers whose countryId is null or has no matching
             // country row never appear in the grid.
             records = db.customers
-                        .Join(db.countries, cus => cus.countryId, count => count.countryId,
-                        (cus, count) => new CustomerGrid()
+                        .Join(db.countries, cus => cus.countryId, coun => coun.countryId,
+                        (cus, coun) => new CustomerGrid()
                             {
                                 id =  cus.customerID,
                                 idStr = SqlFunctions.StringConvert((double?)cus.customerID, 20, 0).Trim(),
@@ -34,7 +34,7 @@ namespace BusinessLogic.Entity
                                 email = cus.email,
                                 city = cus.city,
                                 region = cus.region,
-                                country = count.country1,
+                                country = coun.country1,
                                 countryId = cus.countryId.Value,
                                 balance = cus.balance.Value
                             });
