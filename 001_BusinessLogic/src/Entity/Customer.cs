@@ -132,8 +132,6 @@ namespace BusinessLogic.Entity
                     case "country":
                         // The country column filters by the selected id and not by prefix text,
                         // while the general search still uses a prefix match on the country name.
-                        string filterTextVal = searchColumnText;
-
                         var parameters7 = new
                         {
                             countryGenericText = genericSearchText,
@@ -143,13 +141,13 @@ namespace BusinessLogic.Entity
                         // "0" and empty text both mean no country is selected, so columnCondition
                         // stays null for EvaluateFilter. Any other value must parse as an int, or
                         // int.Parse throws a FormatException.
-                        if (filterTextVal.Length != 0 && filterTextVal != "0") //====> check if column text is empty when user has entered the text 
+                        if (searchColumnText.Length != 0 && searchColumnText != "0") //====> check if column text is empty when user has entered the text 
                         {
                             // The id is parsed once here, so the query compares against a fixed
                             // int parameter instead of reparsing the text.
                             var countryParameters = new
                             {
-                                countryId = int.Parse(filterTextVal)
+                                countryId = int.Parse(searchColumnText)
                             };
 
                             columnCondition = x => x.countryId == countryParameters.countryId;
@@ -172,11 +170,9 @@ namespace BusinessLogic.Entity
                         break;
 
                     case "balance":
-                        string filterText = searchColumnText;
-
                         // Balance has no general text search. Its column text is handed as a whole
                         // to the numeric comparison filter under the name "balance".
-                        EvaluateNumericComparisonFilter<int>(column, filterText, "balance",
+                        EvaluateNumericComparisonFilter<int>(column, searchColumnText, "balance",
                                                     x => x.balance);                        
                         break;
                 }
