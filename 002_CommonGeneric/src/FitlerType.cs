@@ -1,7 +1,7 @@
 namespace Common.Generic
 {
     /// <summary>
-    /// The names are kept as they stand. The filterType strings should match these member names.
+    /// The filterType strings should match these member names.
     /// </summary>
     public enum FitlerType
     {
