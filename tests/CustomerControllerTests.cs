@@ -14,7 +14,7 @@ using Xunit;
 
 namespace Tests
 {
-    // Runs the controller -> Customer -> Base -> EF -> PostgreSQL on the seed data of 001_BusinessLogic/db.
+    // Runs the controller -> Customer -> Base -> EF -> PostgreSQL on the seed data of BusinessLogic/db.
     public class CustomerControllerTests
     {
         private static readonly string[] dataNames =
