@@ -14,7 +14,6 @@ namespace BusinessLogic.Entity
     {
         public CustomerGrid[] Search(IBaseController iBaseController)
         {
-            var predicate = PredicateBuilder.False<CustomerGrid>();
             var parameterCollector = iBaseController.GenerateGridParameterCollector();
 
             var db = new AccessLayer.DataTableEntities();
